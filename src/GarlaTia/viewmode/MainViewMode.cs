@@ -97,6 +97,20 @@ namespace GarlaTia.viewmode
         /// rather than the executable folder.
         /// </summary>
         string localfileName;//本地当前目录文件
+        /// <summary>
+        /// The assembly's version, shown by About.
+        /// </summary>
+        string version
+        {
+            get { return System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(); }
+        }
+        /// <summary>
+        /// Read when About is chosen, since MainWindow sets the date after building this view model.
+        /// </summary>
+        string releaseDate
+        {
+            get { return ReleaseDate.getReleaseData(); }
+        }
         public MainViewMode(MainWindow win)
         {
             mWin = win;

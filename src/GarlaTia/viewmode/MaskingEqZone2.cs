@@ -1,7 +1,6 @@
 using GarlaTia.mode;
 using GeneralUI;
 using GeneralUI.cls;
-using GeneralUI.consts;
 using GeneralUI.windows;
 using System;
 using System.Collections.Generic;

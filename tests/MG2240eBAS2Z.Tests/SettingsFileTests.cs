@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using GarlaTia.cls;
+using GarlaTia.mode;
+using GarlaTia.viewmode;
+using GeneralUI.cls;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MG2240eBAS2Z.Tests
+{
+    public class SettingsFileTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        private readonly string file;
+        private readonly AllData data = AllData.getInstance();
+
+        public SettingsFileTests()
+        {
+            Directory.CreateDirectory(folder);
+            file = Path.Combine(folder, "project.Z4HDM");
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>The value under key in section [Data] of the saved file.</summary>
+        public static string Key(string file, string key)
+        {
+            string value = "";
+            ReadFileAtlas.getInstance().readDimeData<string>(ref value, key, file);
+            return value;
+        }
+
+        [Fact]
+        public void FactoryFileIsLoadedAtStartAndReset()
+        {
+            data.zoneDatas[2].master_volume = 5;
+            data.micFrequencyEqs[4].frequency = 3;
+            data.hiLowPasssAndByPass[5].lowFrequency = 100;
+            data.scrs[3].scrDay = 1;
+            data.feedback = 200;
+
+            ReadAtlasFile.readFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "files", "default_file_admin.Z4HDM"));
+
+            Assert.Equal(80, data.zoneDatas[2].master_volume);
+            Assert.Equal(226, data.micFrequencyEqs[4].frequency);
+            Assert.Equal(366, data.hiLowPasssAndByPass[5].lowFrequency);
+            Assert.Equal(7, data.scrs[3].scrDay);
+            Assert.Equal(36, data.feedback);
+        }
+
+        [Fact]
+        public void SavedFileOpensWithTheSameValues()
+        {
+            data.zoneDatas[1].aux_volue = 33;
+            data.maskingEqs[19].zone4Eq = 12;
+            data.limiterVoxSence[1].limiter = 41;
+            data.phantomOnOff = 1;
+            WriteAtlasFile.writeFile(file, 2);
+            data.zoneDatas[1].aux_volue = 0;
+            data.maskingEqs[19].zone4Eq = 0;
+            data.limiterVoxSence[1].limiter = 0;
+            data.phantomOnOff = 0;
+
+            ReadAtlasFile.readFile(file);
+
+            Assert.Equal(33, data.zoneDatas[1].aux_volue);
+            Assert.Equal(12, data.maskingEqs[19].zone4Eq);
+            Assert.Equal(41, data.limiterVoxSence[1].limiter);
+            Assert.Equal(1, data.phantomOnOff);
+            Assert.Equal("2", Key(file, "device"));
+        }
+
+        [Fact]
+        public void MixerLevelsAreSaved()
+        {
+            MixerLevelModeView mixer = new MixerLevelModeView();
+            mixer.masterZone3 = 71;
+            mixer.maskingZone3 = 22;
+            mixer.privacyZone3 = 9;
+
+            WriteAtlasFile.writeFile(file, 2);
+
+            Assert.Equal("71", Key(file, "MasterVolume").Split(',')[2]);
+            Assert.Equal("22", Key(file, "MaskingVolume").Split(',')[2]);
+            Assert.Equal("9", Key(file, "MaskingPrivacy").Split(',')[2]);
+        }
+    }
+}
