@@ -60,11 +60,15 @@ namespace MG2240eBAS2Z.Tests
             data.maskingEqs[19].zone4Eq = 12;
             data.limiterVoxSence[1].limiter = 41;
             data.phantomOnOff = 1;
+            data.micFrequencyEqs[0].frequency = 292;
+            data.auxFrequencyEqs[4].frequency = 366;
             WriteAtlasFile.writeFile(file, 2);
             data.zoneDatas[1].aux_volue = 0;
             data.maskingEqs[19].zone4Eq = 0;
             data.limiterVoxSence[1].limiter = 0;
             data.phantomOnOff = 0;
+            data.micFrequencyEqs[0].frequency = 0;
+            data.auxFrequencyEqs[4].frequency = 0;
 
             ReadAtlasFile.readFile(file);
 
@@ -72,6 +76,8 @@ namespace MG2240eBAS2Z.Tests
             Assert.Equal(12, data.maskingEqs[19].zone4Eq);
             Assert.Equal(41, data.limiterVoxSence[1].limiter);
             Assert.Equal(1, data.phantomOnOff);
+            Assert.Equal(292, data.micFrequencyEqs[0].frequency);
+            Assert.Equal(366, data.auxFrequencyEqs[4].frequency);
             Assert.Equal("2", Key(file, "device"));
         }
 

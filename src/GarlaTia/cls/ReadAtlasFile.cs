@@ -142,7 +142,7 @@ namespace GarlaTia.cls
 				});
 				for (int i = 0; i < array.Length; i++)
 				{
-					AllData.getInstance().micFrequencyEqs[i].frequency = Convert.ToByte(array[i]);
+					AllData.getInstance().micFrequencyEqs[i].frequency = Convert.ToUInt16(array[i]);
 				}
 			}
 			text = "";
@@ -168,7 +168,7 @@ namespace GarlaTia.cls
 				});
 				for (int k = 0; k < array3.Length; k++)
 				{
-					AllData.getInstance().auxFrequencyEqs[k].frequency = Convert.ToByte(array3[k]);
+					AllData.getInstance().auxFrequencyEqs[k].frequency = Convert.ToUInt16(array3[k]);
 				}
 			}
 			text = "";

@@ -259,8 +259,8 @@ namespace GarlaTia.viewmode
                         // file and a cancel does nothing.
                         if (true == saveFile.ShowDialog())
                         {
-                            // This path writes with mode 2 and leaves the shown project name
-                            // unchanged. The save on close uses mode 1 and also updates the name.
+                            // This path leaves the shown project name unchanged; the save on
+                            // close also updates the name.
                             WriteAtlasFile.writeFile(saveFile.FileName, 2);
                         }
                         break;
@@ -314,7 +314,7 @@ namespace GarlaTia.viewmode
                 fileName = fileName.Substring(0, fileName.Length - 6);
                 // The full path is used for writing, while the shortened name is only the title
                 // shown.
-                WriteAtlasFile.writeFile(saveFile.FileName,1);
+                WriteAtlasFile.writeFile(saveFile.FileName,2);
                 AllData.getInstance().fileName = fileName;
                 // Only the title frame shows the file name, so it is the only frame refreshed.
                 mWin.titleContent.Refresh();
