@@ -1,40 +1,13 @@
 using System;
 using System.IO;
 using GarlaTia.cls;
-using GarlaTia.mode;
 using GarlaTia.viewmode;
-using GeneralUI.cls;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace MG2240eBAS2Z.Tests
 {
-    public class SettingsFileTests : IDisposable
+    public class SettingsFileTests : SavedFile
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-        private readonly string file;
-        private readonly AllData data = AllData.getInstance();
-
-        public SettingsFileTests()
-        {
-            Directory.CreateDirectory(folder);
-            file = Path.Combine(folder, "project.Z4HDM");
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(folder, true);
-        }
-
-        /// <summary>The value under key in section [Data] of the saved file.</summary>
-        public static string Key(string file, string key)
-        {
-            string value = "";
-            ReadFileAtlas.getInstance().readDimeData<string>(ref value, key, file);
-            return value;
-        }
-
         [Fact]
         public void FactoryFileIsLoadedAtStartAndReset()
         {
@@ -62,7 +35,7 @@ namespace MG2240eBAS2Z.Tests
             data.phantomOnOff = 1;
             data.micFrequencyEqs[0].frequency = 292;
             data.auxFrequencyEqs[4].frequency = 366;
-            WriteAtlasFile.writeFile(file, 2);
+            Assert.Equal("2", Saved("device"));
             data.zoneDatas[1].aux_volue = 0;
             data.maskingEqs[19].zone4Eq = 0;
             data.limiterVoxSence[1].limiter = 0;
@@ -78,7 +51,6 @@ namespace MG2240eBAS2Z.Tests
             Assert.Equal(1, data.phantomOnOff);
             Assert.Equal(292, data.micFrequencyEqs[0].frequency);
             Assert.Equal(366, data.auxFrequencyEqs[4].frequency);
-            Assert.Equal("2", Key(file, "device"));
         }
 
         [Fact]
@@ -89,11 +61,9 @@ namespace MG2240eBAS2Z.Tests
             mixer.maskingZone3 = 22;
             mixer.privacyZone3 = 9;
 
-            WriteAtlasFile.writeFile(file, 2);
-
-            Assert.Equal("71", Key(file, "MasterVolume").Split(',')[2]);
-            Assert.Equal("22", Key(file, "MaskingVolume").Split(',')[2]);
-            Assert.Equal("9", Key(file, "MaskingPrivacy").Split(',')[2]);
+            Assert.Equal("71", Saved("MasterVolume", 2));
+            Assert.Equal("22", Saved("MaskingVolume", 2));
+            Assert.Equal("9", Saved("MaskingPrivacy", 2));
         }
     }
 }

@@ -24,5 +24,21 @@ namespace GarlaTia.pages
             DataContext = viewModel;
         }
 
+        /// <summary>
+        /// Hands a slider's Loaded event args to the view model's OnLoaded.
+        /// </summary>
+        private void sliderLoaded(object sender, RoutedEventArgs e)
+        {
+            ((MicLineViewMode)DataContext).OnLoaded.Execute(e);
+        }
+
+        /// <summary>
+        /// Hands the slider itself to the view model's OnSliderChangedCommand.
+        /// </summary>
+        private void sliderValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
+        {
+            ((MicLineViewMode)DataContext).OnSliderChangedCommand.Execute(sender);
+        }
+
     }
 }
