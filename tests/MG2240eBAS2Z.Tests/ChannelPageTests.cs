@@ -27,9 +27,15 @@ namespace MG2240eBAS2Z.Tests
         [Fact]
         public void TitlesSaveTheirShsEq()
         {
-            new MicLineTitleModeView().micLineSHSEQ = 3;
-            new AuxTitleModeView().auxSHSEQ = 5;
+            MicLineTitleModeView micTitle = new MicLineTitleModeView();
+            AuxTitleModeView auxTitle = new AuxTitleModeView();
+            string changed = "";
+            micTitle.PropertyChanged += (sender, e) => changed += e.PropertyName;
+            auxTitle.PropertyChanged += (sender, e) => changed += " " + e.PropertyName;
+            micTitle.micLineSHSEQ = 3;
+            auxTitle.auxSHSEQ = 5;
 
+            Assert.Equal("micLineSHSEQ auxSHSEQ", changed);
             Assert.Equal("3", Saved("MicLine"));
             Assert.Equal("5", Saved("Aux"));
         }
@@ -88,10 +94,14 @@ namespace MG2240eBAS2Z.Tests
             Assert.Equal(0xA8, data.zoneDatas[1].aux_volue);
             Assert.Equal(40, mic.micLineZone4);
             Assert.Equal(40, aux.auxBtZone2);
+            mic.micLineZone4 = 30;
+            aux.auxBtZone2 = 30;
+            Assert.Equal(0x9E, data.zoneDatas[3].mic_volue);
+            Assert.Equal(0x9E, data.zoneDatas[1].aux_volue);
             mic.muteMicLineZone4 = 1;
             aux.muteAuxBtZone2 = 1;
-            Assert.Equal(40, data.zoneDatas[3].mic_volue);
-            Assert.Equal(40, data.zoneDatas[1].aux_volue);
+            Assert.Equal(30, data.zoneDatas[3].mic_volue);
+            Assert.Equal(30, data.zoneDatas[1].aux_volue);
         }
 
         [Fact]

@@ -54,6 +54,24 @@ namespace MG2240eBAS2Z.Tests
         }
 
         [Fact]
+        public void KeysMissingFromAFileStayUnchanged()
+        {
+            data.hiLowPasssAndByPass[0].hiOnOff = 1;
+            data.hiLowPasssAndByPass[0].lowOnOff = 1;
+            data.scrs[0].scrOnOff = 1;
+            File.WriteAllText(file, "[Data]\nLowFrequency=200\nScrDay=9\nMicLine=4\n");
+
+            ReadAtlasFile.readFile(file);
+
+            Assert.Equal(200, data.hiLowPasssAndByPass[0].lowFrequency);
+            Assert.Equal(1, data.hiLowPasssAndByPass[0].hiOnOff);
+            Assert.Equal(1, data.hiLowPasssAndByPass[0].lowOnOff);
+            Assert.Equal(9, data.scrs[0].scrDay);
+            Assert.Equal(1, data.scrs[0].scrOnOff);
+            Assert.Equal(4, data.micLine);
+        }
+
+        [Fact]
         public void MixerLevelsAreSaved()
         {
             MixerLevelModeView mixer = new MixerLevelModeView();

@@ -283,8 +283,7 @@ namespace GarlaTia.cls
 					AllData.getInstance().hiLowPasssAndByPass[j].lowFrequency = Convert.ToUInt16(array2[j]);
 				}
 			}
-			// text is not reset here, so if "HiOnOff" is absent the LowFrequency list still in
-			// text is parsed again as on/off flags.
+			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "HiOnOff", fileName);
 			if (text != null && !text.Equals(""))
 			{
@@ -297,7 +296,7 @@ namespace GarlaTia.cls
 					AllData.getInstance().hiLowPasssAndByPass[k].hiOnOff = Convert.ToByte(array3[k]);
 				}
 			}
-			// Likewise, a missing "LowOnOff" reuses the HiOnOff or LowFrequency text.
+			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "LowOnOff", fileName);
 			if (text != null && !text.Equals(""))
 			{
@@ -431,8 +430,7 @@ namespace GarlaTia.cls
 				{
 					','
 				});
-				// If "ScrSwitch" is absent, text2 stays "" and splits to one empty entry, so
-				// Convert.ToByte("") throws.
+				// If "ScrSwitch" is absent, text2 stays "" and the switches are left as they are.
 				string[] array2 = text2.Split(new char[]
 				{
 					','
@@ -441,9 +439,12 @@ namespace GarlaTia.cls
 				{
 					AllData.getInstance().scrs[i].scrDay = Convert.ToByte(array[i]);
 				}
-				for (int j = 0; j < array2.Length; j++)
+				if (!text2.Equals(""))
 				{
-					AllData.getInstance().scrs[j].scrOnOff = Convert.ToByte(array2[j]);
+					for (int j = 0; j < array2.Length; j++)
+					{
+						AllData.getInstance().scrs[j].scrOnOff = Convert.ToByte(array2[j]);
+					}
 				}
 			}
 		}

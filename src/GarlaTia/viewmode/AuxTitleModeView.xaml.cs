@@ -28,7 +28,7 @@ namespace GarlaTia.viewmode
             {
                 // The field is assigned before setNotifyChanged is called with the same value.
                 AllData.getInstance().aux = value;
-                setNotifyChanged("aux",ref AllData.getInstance().aux  , value);
+                setNotifyChanged("auxSHSEQ",ref AllData.getInstance().aux  , value);
             }
         }
     }

@@ -93,10 +93,9 @@ namespace GarlaTia.viewmode
 
         string fileName;
         /// <summary>
-        /// Path of the factory default configuration, built from the process working directory
-        /// rather than the executable folder.
+        /// Path of the factory default configuration, built from the executable folder.
         /// </summary>
-        string localfileName;//本地当前目录文件
+        string localfileName;//本地程序目录文件
         /// <summary>
         /// The assembly's version, shown by About.
         /// </summary>
@@ -116,7 +115,7 @@ namespace GarlaTia.viewmode
             mWin = win;
             // The data is loaded from the defaults file before any page binds to it, so the first
             // page opened shows the factory values.
-            localfileName = Environment.CurrentDirectory + "\\files\\default_file_admin.Z4HDM";
+            localfileName = AppDomain.CurrentDomain.BaseDirectory + "files\\default_file_admin.Z4HDM";
             ReadAtlasFile.readFile(localfileName);
         }
         /// <summary>
@@ -188,9 +187,9 @@ namespace GarlaTia.viewmode
             switch ((sender as System.Windows.Controls.Button).Tag.ToString())
             {
                 case "Help":
-                     // Opens help.pdf from the working directory through the shell's file
+                     // Opens help.pdf from the executable folder through the shell's file
                      // association.
-                     Process.Start("help.pdf");
+                     Process.Start(AppDomain.CurrentDomain.BaseDirectory + "help.pdf");
                     break;
                 case "Min":
                     mWin.WindowState = WindowState.Minimized;
@@ -240,7 +239,7 @@ namespace GarlaTia.viewmode
                         {
                             // Reloads the same defaults file read at startup, then shows the title
                             // as "Blank Project".
-                            fileName = Environment.CurrentDirectory + "\\files\\default_file_admin.Z4HDM";
+                            fileName = AppDomain.CurrentDomain.BaseDirectory + "files\\default_file_admin.Z4HDM";
                             ReadAtlasFile.readFile(fileName);
                             AllData.getInstance().fileName = "Blank Project";
 
@@ -287,8 +286,8 @@ namespace GarlaTia.viewmode
                         // length is 15, so Substring(5, 15-4-7=4) returns "room".
                         string fn = openFile.FileName.Substring(openFile.FileName.LastIndexOf("\\") + 1, openFile.FileName.Length - openFile.FileName.LastIndexOf("\\") - 7);
                         AllData.getInstance().fileName = fn;
-                        // The footer frame is not refreshed here, unlike after reset.
                         mWin.pageContent.Refresh();
+                        mWin.foot.Refresh();
                         mWin.titleContent.Refresh();
                         break;
                     case "about":

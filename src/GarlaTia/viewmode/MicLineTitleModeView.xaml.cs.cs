@@ -28,7 +28,7 @@ namespace GarlaTia.viewmode
             {
                 // The field is assigned before setNotifyChanged is called with the same value.
                 AllData.getInstance().micLine = value;
-                setNotifyChanged("micLine",ref AllData.getInstance().micLine  , value);
+                setNotifyChanged("micLineSHSEQ",ref AllData.getInstance().micLine  , value);
             }
         }
     }

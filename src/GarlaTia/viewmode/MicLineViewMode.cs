@@ -32,9 +32,10 @@ namespace GarlaTia.viewmode
             }
             set
             {
-                // The setter stores the whole byte, so a value above 0x7F also sets the mute bit.
+                // The setter keeps the mute bit and stores the level in the low seven bits.
                 // It raises notifications for both the level and the mute property because they
                 // share one field.
+                value = Convert.ToByte((AllData.getInstance().zoneDatas[0].mic_volue & 0x80) | (value & 0x7F));
                 AllData.getInstance().zoneDatas[0].mic_volue = value;
                 setNotifyChanged<byte>("micLineZone1", ref AllData.getInstance().zoneDatas[0].mic_volue, value);
                 setNotifyChanged<byte>("muteMicLineZone1", ref AllData.getInstance().zoneDatas[0].mic_volue, value);
@@ -50,6 +51,7 @@ namespace GarlaTia.viewmode
             }
             set
             {
+                value = Convert.ToByte((AllData.getInstance().zoneDatas[1].mic_volue & 0x80) | (value & 0x7F));
                 AllData.getInstance().zoneDatas[1].mic_volue = value;
                 setNotifyChanged<byte>("micLineZone2", ref AllData.getInstance().zoneDatas[1].mic_volue, value);
                 setNotifyChanged<byte>("muteMicLineZone2", ref AllData.getInstance().zoneDatas[1].mic_volue, value);
@@ -65,6 +67,7 @@ namespace GarlaTia.viewmode
             }
             set
             {
+                value = Convert.ToByte((AllData.getInstance().zoneDatas[2].mic_volue & 0x80) | (value & 0x7F));
                 AllData.getInstance().zoneDatas[2].mic_volue = value;
                 setNotifyChanged<byte>("micLineZone3", ref AllData.getInstance().zoneDatas[2].mic_volue, value);
                 setNotifyChanged<byte>("muteMicLineZone3", ref AllData.getInstance().zoneDatas[2].mic_volue, value);
@@ -80,6 +83,7 @@ namespace GarlaTia.viewmode
             }
             set
             {
+                value = Convert.ToByte((AllData.getInstance().zoneDatas[3].mic_volue & 0x80) | (value & 0x7F));
                 AllData.getInstance().zoneDatas[3].mic_volue = value;
                 setNotifyChanged<byte>("micLineZone4", ref AllData.getInstance().zoneDatas[3].mic_volue, value);
                 setNotifyChanged<byte>("muteMicLineZone4", ref AllData.getInstance().zoneDatas[3].mic_volue, value);
@@ -413,11 +417,8 @@ namespace GarlaTia.viewmode
             set
             {
                 AllData.getInstance().auxMuteReceiveOnOff = value;
-                // The notification name "auxMuteReceive" is not the property name
-                // auxMuteReceiveOnOff, so a binding on the property name will not update from this
-                // notification.
                 setNotifyChanged<
-                    byte>("auxMuteReceive", ref AllData.getInstance().auxMuteReceiveOnOff, value);
+                    byte>("auxMuteReceiveOnOff", ref AllData.getInstance().auxMuteReceiveOnOff, value);
             }
         }
 

@@ -59,7 +59,8 @@ namespace GarlaTia.windows
         {
             TextBox tb = sender as TextBox; if (tb == null) { return; }
 
-            string str = tb.Text;
+            // Pasted text and spaces are dropped, as typing them is rejected.
+            string str = Regex.Replace(tb.Text, "[^0-9]", "");
             // If the field is left empty, the value held before focus is restored, so clearing the
             // box does not lose the day count.
             if (str.Equals("") || str.Length == 0)
@@ -68,7 +69,9 @@ namespace GarlaTia.windows
                 str = string.Format("{0}", oldDay);
             }
 
-            int ret = Convert.ToInt16(str);
+            // Digits too many for an int are over 14 too.
+            int ret;
+            if (!int.TryParse(str, out ret)) { ret = 14; }
 
             // The day count stays within 1 to 14; for example 20 becomes 14, 0 becomes 1 and 7
             // shows as "07".
