@@ -40,14 +40,14 @@ namespace GarlaTia.cls
 			// outside 0..255, which aborts the rest of the load.
 			if (!text.Equals(""))
 			{
-				string[] array = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < values.Length; i++)
 				{
 					AllData.getInstance().zoneDatas[i].mic_volue = 
-                        Convert.ToByte(array[i]);
+                        Convert.ToByte(values[i]);
 				}
 			}
 			// text is reset before each read so an absent key cannot leave the previous section's
@@ -56,52 +56,52 @@ namespace GarlaTia.cls
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "AuxVolume", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array2 = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int j = 0; j < array2.Length; j++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().zoneDatas[j].aux_volue = Convert.ToByte(array2[j]);
+					AllData.getInstance().zoneDatas[i].aux_volue = Convert.ToByte(values[i]);
 				}
 			}
 			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "MaskingVolume", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array3 = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int k = 0; k < array3.Length; k++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().zoneDatas[k].masking_value = Convert.ToByte(array3[k]);
+					AllData.getInstance().zoneDatas[i].masking_value = Convert.ToByte(values[i]);
 				}
 			}
 			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "MaskingPrivacy", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array4 = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int l = 0; l < array4.Length; l++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().zoneDatas[l].masking_privcy = Convert.ToByte(array4[l]);
+					AllData.getInstance().zoneDatas[i].masking_privcy = Convert.ToByte(values[i]);
 				}
 			}
 			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "MasterVolume", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array5 = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int m = 0; m < array5.Length; m++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().zoneDatas[m].master_volume = Convert.ToByte(array5[m]);
+					AllData.getInstance().zoneDatas[i].master_volume = Convert.ToByte(values[i]);
 				}
 			}
 		}
@@ -115,13 +115,13 @@ namespace GarlaTia.cls
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "Prvacy", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().zoneDatas[i].masking_privcy = Convert.ToByte(array[i]);
+					AllData.getInstance().zoneDatas[i].masking_privcy = Convert.ToByte(values[i]);
 				}
 			}
 		}
@@ -136,52 +136,52 @@ namespace GarlaTia.cls
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "MicFrequency", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().micFrequencyEqs[i].frequency = Convert.ToUInt16(array[i]);
+					AllData.getInstance().micFrequencyEqs[i].frequency = Convert.ToUInt16(values[i]);
 				}
 			}
 			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "MicEq", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array2 = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int j = 0; j < array2.Length; j++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().micFrequencyEqs[j].eq = Convert.ToByte(array2[j]);
+					AllData.getInstance().micFrequencyEqs[i].eq = Convert.ToByte(values[i]);
 				}
 			}
 			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "AuxFrequency", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array3 = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int k = 0; k < array3.Length; k++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().auxFrequencyEqs[k].frequency = Convert.ToUInt16(array3[k]);
+					AllData.getInstance().auxFrequencyEqs[i].frequency = Convert.ToUInt16(values[i]);
 				}
 			}
 			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "AuxEq", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array4 = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int l = 0; l < array4.Length; l++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().auxFrequencyEqs[l].eq = Convert.ToByte(array4[l]);
+					AllData.getInstance().auxFrequencyEqs[i].eq = Convert.ToByte(values[i]);
 				}
 			}
 		}
@@ -196,52 +196,52 @@ namespace GarlaTia.cls
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "MaskingZone1Eq", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().maskingEqs[i].zone1Eq = Convert.ToByte(array[i]);
+					AllData.getInstance().maskingEqs[i].zone1Eq = Convert.ToByte(values[i]);
 				}
 			}
 			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "MaskingZone2Eq", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array2 = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int j = 0; j < array2.Length; j++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().maskingEqs[j].zone2Eq = Convert.ToByte(array2[j]);
+					AllData.getInstance().maskingEqs[i].zone2Eq = Convert.ToByte(values[i]);
 				}
 			}
 			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "MaskingZone3Eq", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array3 = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int k = 0; k < array3.Length; k++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().maskingEqs[k].zone3Eq = Convert.ToByte(array3[k]);
+					AllData.getInstance().maskingEqs[i].zone3Eq = Convert.ToByte(values[i]);
 				}
 			}
 			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "MaskingZone4Eq", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array4 = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int l = 0; l < array4.Length; l++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().maskingEqs[l].zone4Eq = Convert.ToByte(array4[l]);
+					AllData.getInstance().maskingEqs[i].zone4Eq = Convert.ToByte(values[i]);
 				}
 			}
 		}
@@ -252,61 +252,55 @@ namespace GarlaTia.cls
 		private static void readHiLowPass(string fileName)
 		{
 			string text = "";
-			string text2 = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "HiFrequency", fileName);
 			if (text != null && !text.Equals(""))
 			{
-				string[] array = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				// The result of this split is discarded.
-				text2.Split(new char[]
+				for (int i = 0; i < values.Length; i++)
 				{
-					','
-				});
-				for (int i = 0; i < array.Length; i++)
-				{
-					AllData.getInstance().hiLowPasssAndByPass[i].hiFrequency = Convert.ToUInt16(array[i]);
+					AllData.getInstance().hiLowPasssAndByPass[i].hiFrequency = Convert.ToUInt16(values[i]);
 				}
 			}
 			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "LowFrequency", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array2 = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int j = 0; j < array2.Length; j++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().hiLowPasssAndByPass[j].lowFrequency = Convert.ToUInt16(array2[j]);
+					AllData.getInstance().hiLowPasssAndByPass[i].lowFrequency = Convert.ToUInt16(values[i]);
 				}
 			}
 			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "HiOnOff", fileName);
 			if (text != null && !text.Equals(""))
 			{
-				string[] array3 = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int k = 0; k < array3.Length; k++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().hiLowPasssAndByPass[k].hiOnOff = Convert.ToByte(array3[k]);
+					AllData.getInstance().hiLowPasssAndByPass[i].hiOnOff = Convert.ToByte(values[i]);
 				}
 			}
 			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "LowOnOff", fileName);
 			if (text != null && !text.Equals(""))
 			{
-				string[] array4 = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int l = 0; l < array4.Length; l++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().hiLowPasssAndByPass[l].lowOnOff = Convert.ToByte(array4[l]);
+					AllData.getInstance().hiLowPasssAndByPass[i].lowOnOff = Convert.ToByte(values[i]);
 				}
 			}
 		}
@@ -317,26 +311,26 @@ namespace GarlaTia.cls
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "Limiter", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().limiterVoxSence[i].limiter = Convert.ToByte(array[i]);
+					AllData.getInstance().limiterVoxSence[i].limiter = Convert.ToByte(values[i]);
 				}
 			}
 			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "VoxSence", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array2 = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int j = 0; j < array2.Length; j++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().limiterVoxSence[j].voxSence = Convert.ToByte(array2[j]);
+					AllData.getInstance().limiterVoxSence[i].voxSence = Convert.ToByte(values[i]);
 				}
 			}
 		}
@@ -369,31 +363,31 @@ namespace GarlaTia.cls
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "LineMicOnoff", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				AllData.getInstance().lineMicOnoff = Convert.ToByte(array[0]);
+				AllData.getInstance().lineMicOnoff = Convert.ToByte(values[0]);
 			}
 			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "AuxMuteReceiveOnOff", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array2 = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				AllData.getInstance().auxMuteReceiveOnOff = Convert.ToByte(array2[0]);
+				AllData.getInstance().auxMuteReceiveOnOff = Convert.ToByte(values[0]);
 			}
 			text = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "PhantomOnOff", fileName);
 			if (!text.Equals(""))
 			{
-				string[] array3 = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				AllData.getInstance().phantomOnOff = Convert.ToByte(array3[0]);
+				AllData.getInstance().phantomOnOff = Convert.ToByte(values[0]);
 			}
 		}
 
@@ -403,13 +397,13 @@ namespace GarlaTia.cls
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "MaskingNoise", fileName);
 			if (text != null && !text.Equals(""))
 			{
-				string[] array = text.Split(new char[]
+				string[] values = text.Split(new char[]
 				{
 					','
 				});
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < values.Length; i++)
 				{
-					AllData.getInstance().Noise[i].noise = Convert.ToByte(array[i]);
+					AllData.getInstance().Noise[i].noise = Convert.ToByte(values[i]);
 				}
 			}
 		}
@@ -421,29 +415,30 @@ namespace GarlaTia.cls
 		private static void readScrs(string fileName)
 		{
 			string text = "";
-			string text2 = "";
+			string switchText = "";
 			ReadFileAtlas.getInstance().readDimeData<string>(ref text, "ScrDay", fileName);
-			ReadFileAtlas.getInstance().readDimeData<string>(ref text2, "ScrSwitch", fileName);
+			ReadFileAtlas.getInstance().readDimeData<string>(ref switchText, "ScrSwitch", fileName);
 			if (text != null && !text.Equals(""))
 			{
-				string[] array = text.Split(new char[]
+				string[] days = text.Split(new char[]
 				{
 					','
 				});
-				// If "ScrSwitch" is absent, text2 stays "" and the switches are left as they are.
-				string[] array2 = text2.Split(new char[]
+				// If "ScrSwitch" is absent, switchText stays "" and the switches are left as they
+				// are.
+				string[] switches = switchText.Split(new char[]
 				{
 					','
 				});
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < days.Length; i++)
 				{
-					AllData.getInstance().scrs[i].scrDay = Convert.ToByte(array[i]);
+					AllData.getInstance().scrs[i].scrDay = Convert.ToByte(days[i]);
 				}
-				if (!text2.Equals(""))
+				if (!switchText.Equals(""))
 				{
-					for (int j = 0; j < array2.Length; j++)
+					for (int i = 0; i < switches.Length; i++)
 					{
-						AllData.getInstance().scrs[j].scrOnOff = Convert.ToByte(array2[j]);
+						AllData.getInstance().scrs[i].scrOnOff = Convert.ToByte(switches[i]);
 					}
 				}
 			}
