@@ -34,65 +34,65 @@ namespace GarlaTia.cls
 		/// </summary>
 		private static void writeZoneData(string fileName)
 		{
-			StringBuilder stringBuilder = new StringBuilder();
-			StringBuilder stringBuilder2 = new StringBuilder();
-			StringBuilder stringBuilder3 = new StringBuilder();
-			StringBuilder stringBuilder4 = new StringBuilder();
-			StringBuilder stringBuilder5 = new StringBuilder();
+			StringBuilder micVolumes = new StringBuilder();
+			StringBuilder auxVolumes = new StringBuilder();
+			StringBuilder maskingVolumes = new StringBuilder();
+			StringBuilder masterVolumes = new StringBuilder();
+			StringBuilder privacies = new StringBuilder();
 			ZoneData[] zoneDatas = AllData.getInstance().zoneDatas;
 			for (int i = 0; i < zoneDatas.Length; i++)
 			{
 				ZoneData zoneData = zoneDatas[i];
 				// Byte plus string concatenates the decimal text, e.g. 12 + "," gives "12,".
-				stringBuilder.Append(zoneData.mic_volue + ",");
-				stringBuilder2.Append(zoneData.aux_volue + ",");
-				stringBuilder3.Append(zoneData.masking_value + ",");
-				stringBuilder4.Append(zoneData.master_volume + ",");
-				stringBuilder5.Append(zoneData.masking_privcy + ",");
+				micVolumes.Append(zoneData.mic_volue + ",");
+				auxVolumes.Append(zoneData.aux_volue + ",");
+				maskingVolumes.Append(zoneData.masking_value + ",");
+				masterVolumes.Append(zoneData.master_volume + ",");
+				privacies.Append(zoneData.masking_privcy + ",");
 			}
-			string text = stringBuilder.ToString().Substring(0, stringBuilder.ToString().Length - 1);
-			string text2 = stringBuilder2.ToString().Substring(0, stringBuilder2.ToString().Length - 1);
-			string text3 = stringBuilder3.ToString().Substring(0, stringBuilder3.ToString().Length - 1);
-			string text4 = stringBuilder4.ToString().Substring(0, stringBuilder4.ToString().Length - 1);
-			string text5 = stringBuilder5.ToString().Substring(0, stringBuilder5.ToString().Length - 1);
-			WriteFileAtlas.saveDimeIni<string>("MicLineVolume", "Data", ref text, fileName);
-			WriteFileAtlas.saveDimeIni<string>("AuxVolume", "Data", ref text2, fileName);
-			WriteFileAtlas.saveDimeIni<string>("MaskingVolume", "Data", ref text3, fileName);
-			WriteFileAtlas.saveDimeIni<string>("MasterVolume", "Data", ref text4, fileName);
-			WriteFileAtlas.saveDimeIni<string>("MaskingPrivacy", "Data", ref text5, fileName);
+			string micVolumeText = micVolumes.ToString().Substring(0, micVolumes.ToString().Length - 1);
+			string auxVolumeText = auxVolumes.ToString().Substring(0, auxVolumes.ToString().Length - 1);
+			string maskingVolumeText = maskingVolumes.ToString().Substring(0, maskingVolumes.ToString().Length - 1);
+			string masterVolumeText = masterVolumes.ToString().Substring(0, masterVolumes.ToString().Length - 1);
+			string privacyText = privacies.ToString().Substring(0, privacies.ToString().Length - 1);
+			WriteFileAtlas.saveDimeIni<string>("MicLineVolume", "Data", ref micVolumeText, fileName);
+			WriteFileAtlas.saveDimeIni<string>("AuxVolume", "Data", ref auxVolumeText, fileName);
+			WriteFileAtlas.saveDimeIni<string>("MaskingVolume", "Data", ref maskingVolumeText, fileName);
+			WriteFileAtlas.saveDimeIni<string>("MasterVolume", "Data", ref masterVolumeText, fileName);
+			WriteFileAtlas.saveDimeIni<string>("MaskingPrivacy", "Data", ref privacyText, fileName);
 		}
 
 		private static void writeMicAuxEqDb(string fileName)
 		{
-			StringBuilder stringBuilder = new StringBuilder();
-			StringBuilder stringBuilder2 = new StringBuilder();
+			StringBuilder eqs = new StringBuilder();
+			StringBuilder frequencies = new StringBuilder();
 			FrequencyEq[] micFrequencyEqs = AllData.getInstance().micFrequencyEqs;
 			for (int i = 0; i < micFrequencyEqs.Length; i++)
 			{
-				FrequencyEq frequencyEq = micFrequencyEqs[i];
-				stringBuilder.Append(frequencyEq.eq + ",");
-				stringBuilder2.Append(frequencyEq.frequency + ",");
+				FrequencyEq micFrequencyEq = micFrequencyEqs[i];
+				eqs.Append(micFrequencyEq.eq + ",");
+				frequencies.Append(micFrequencyEq.frequency + ",");
 			}
-			string text = stringBuilder.ToString().Substring(0, stringBuilder.ToString().Length - 1);
-			string text2 = stringBuilder2.ToString().Substring(0, stringBuilder2.ToString().Length - 1);
+			string micEqText = eqs.ToString().Substring(0, eqs.ToString().Length - 1);
+			string micFrequencyText = frequencies.ToString().Substring(0, frequencies.ToString().Length - 1);
 			// The eq and frequency lists are built together but saved under separate keys; write
 			// order does not matter since the reader looks up each key by name.
-			WriteFileAtlas.saveDimeIni<string>("MicFrequency", "Data", ref text2, fileName);
-			WriteFileAtlas.saveDimeIni<string>("MicEq", "Data", ref text, fileName);
+			WriteFileAtlas.saveDimeIni<string>("MicFrequency", "Data", ref micFrequencyText, fileName);
+			WriteFileAtlas.saveDimeIni<string>("MicEq", "Data", ref micEqText, fileName);
 			// The builders are cleared so the aux lists do not carry the mic values.
-			stringBuilder.Clear();
-			stringBuilder2.Clear();
+			eqs.Clear();
+			frequencies.Clear();
 			FrequencyEq[] auxFrequencyEqs = AllData.getInstance().auxFrequencyEqs;
 			for (int j = 0; j < auxFrequencyEqs.Length; j++)
 			{
-				FrequencyEq frequencyEq2 = auxFrequencyEqs[j];
-				stringBuilder.Append(frequencyEq2.eq + ",");
-				stringBuilder2.Append(frequencyEq2.frequency + ",");
+				FrequencyEq auxFrequencyEq = auxFrequencyEqs[j];
+				eqs.Append(auxFrequencyEq.eq + ",");
+				frequencies.Append(auxFrequencyEq.frequency + ",");
 			}
-			string text3 = stringBuilder.ToString().Substring(0, stringBuilder.ToString().Length - 1);
-			string text4 = stringBuilder2.ToString().Substring(0, stringBuilder2.ToString().Length - 1);
-			WriteFileAtlas.saveDimeIni<string>("AuxEq", "Data", ref text3, fileName);
-			WriteFileAtlas.saveDimeIni<string>("AuxFrequency", "Data", ref text4, fileName);
+			string auxEqText = eqs.ToString().Substring(0, eqs.ToString().Length - 1);
+			string auxFrequencyText = frequencies.ToString().Substring(0, frequencies.ToString().Length - 1);
+			WriteFileAtlas.saveDimeIni<string>("AuxEq", "Data", ref auxEqText, fileName);
+			WriteFileAtlas.saveDimeIni<string>("AuxFrequency", "Data", ref auxFrequencyText, fileName);
 		}
 
 		/// <summary>
@@ -101,71 +101,69 @@ namespace GarlaTia.cls
 		/// </summary>
 		private static void writeHiLowPass(string fileName)
 		{
-			StringBuilder stringBuilder = new StringBuilder();
-			StringBuilder stringBuilder2 = new StringBuilder();
-			StringBuilder stringBuilder3 = new StringBuilder();
-			StringBuilder stringBuilder4 = new StringBuilder();
+			StringBuilder hiFrequencies = new StringBuilder();
+			StringBuilder lowFrequencies = new StringBuilder();
+			StringBuilder hiOnOffs = new StringBuilder();
+			StringBuilder lowOnOffs = new StringBuilder();
 			HiLowPassAndByPass[] hiLowPasssAndByPass = AllData.getInstance().hiLowPasssAndByPass;
 			for (int i = 0; i < hiLowPasssAndByPass.Length; i++)
 			{
 				HiLowPassAndByPass hiLowPassAndByPass = hiLowPasssAndByPass[i];
-				stringBuilder.Append(hiLowPassAndByPass.hiFrequency + ",");
-				stringBuilder2.Append(hiLowPassAndByPass.lowFrequency + ",");
-				stringBuilder3.Append(hiLowPassAndByPass.hiOnOff + ",");
-				stringBuilder4.Append(hiLowPassAndByPass.lowOnOff + ",");
+				hiFrequencies.Append(hiLowPassAndByPass.hiFrequency + ",");
+				lowFrequencies.Append(hiLowPassAndByPass.lowFrequency + ",");
+				hiOnOffs.Append(hiLowPassAndByPass.hiOnOff + ",");
+				lowOnOffs.Append(hiLowPassAndByPass.lowOnOff + ",");
 			}
-			string text = stringBuilder.ToString().Substring(0, stringBuilder.ToString().Length - 1);
-			string text2 = stringBuilder2.ToString().Substring(0, stringBuilder2.ToString().Length - 1);
-			string text3 = stringBuilder3.ToString().Substring(0, stringBuilder3.ToString().Length - 1);
-			string text4 = stringBuilder4.ToString().Substring(0, stringBuilder4.ToString().Length - 1);
-			WriteFileAtlas.saveDimeIni<string>("HiFrequency", "Data", ref text, fileName);
-			WriteFileAtlas.saveDimeIni<string>("HiOnOff", "Data", ref text3, fileName);
-			WriteFileAtlas.saveDimeIni<string>("LowFrequency", "Data", ref text2, fileName);
-			WriteFileAtlas.saveDimeIni<string>("LowOnOff", "Data", ref text4, fileName);
+			string hiFrequencyText = hiFrequencies.ToString().Substring(0, hiFrequencies.ToString().Length - 1);
+			string lowFrequencyText = lowFrequencies.ToString().Substring(0, lowFrequencies.ToString().Length - 1);
+			string hiOnOffText = hiOnOffs.ToString().Substring(0, hiOnOffs.ToString().Length - 1);
+			string lowOnOffText = lowOnOffs.ToString().Substring(0, lowOnOffs.ToString().Length - 1);
+			WriteFileAtlas.saveDimeIni<string>("HiFrequency", "Data", ref hiFrequencyText, fileName);
+			WriteFileAtlas.saveDimeIni<string>("HiOnOff", "Data", ref hiOnOffText, fileName);
+			WriteFileAtlas.saveDimeIni<string>("LowFrequency", "Data", ref lowFrequencyText, fileName);
+			WriteFileAtlas.saveDimeIni<string>("LowOnOff", "Data", ref lowOnOffText, fileName);
 		}
 
 		private static void writeMaskingEq(string fileName)
 		{
-			StringBuilder stringBuilder = new StringBuilder();
-			StringBuilder stringBuilder2 = new StringBuilder();
-			StringBuilder stringBuilder3 = new StringBuilder();
-			StringBuilder stringBuilder4 = new StringBuilder();
+			StringBuilder zone1Eqs = new StringBuilder();
+			StringBuilder zone2Eqs = new StringBuilder();
+			StringBuilder zone3Eqs = new StringBuilder();
+			StringBuilder zone4Eqs = new StringBuilder();
 			MaskingEq[] maskingEqs = AllData.getInstance().maskingEqs;
 			for (int i = 0; i < maskingEqs.Length; i++)
 			{
 				MaskingEq maskingEq = maskingEqs[i];
-				stringBuilder.Append(maskingEq.zone1Eq + ",");
-				stringBuilder2.Append(maskingEq.zone2Eq + ",");
-				stringBuilder3.Append(maskingEq.zone3Eq + ",");
-				stringBuilder4.Append(maskingEq.zone4Eq + ",");
+				zone1Eqs.Append(maskingEq.zone1Eq + ",");
+				zone2Eqs.Append(maskingEq.zone2Eq + ",");
+				zone3Eqs.Append(maskingEq.zone3Eq + ",");
+				zone4Eqs.Append(maskingEq.zone4Eq + ",");
 			}
-			string text = stringBuilder.ToString().Substring(0, stringBuilder.ToString().Length - 1);
-			string text2 = stringBuilder2.ToString().Substring(0, stringBuilder2.ToString().Length - 1);
-			string text3 = stringBuilder3.ToString().Substring(0, stringBuilder3.ToString().Length - 1);
-			string text4 = stringBuilder4.ToString().Substring(0, stringBuilder4.ToString().Length - 1);
-			WriteFileAtlas.saveDimeIni<string>("MaskingZone1Eq", "Data", ref text, fileName);
-			WriteFileAtlas.saveDimeIni<string>("MaskingZone2Eq", "Data", ref text2, fileName);
-			WriteFileAtlas.saveDimeIni<string>("MaskingZone3Eq", "Data", ref text3, fileName);
-			WriteFileAtlas.saveDimeIni<string>("MaskingZone4Eq", "Data", ref text4, fileName);
+			string zone1EqText = zone1Eqs.ToString().Substring(0, zone1Eqs.ToString().Length - 1);
+			string zone2EqText = zone2Eqs.ToString().Substring(0, zone2Eqs.ToString().Length - 1);
+			string zone3EqText = zone3Eqs.ToString().Substring(0, zone3Eqs.ToString().Length - 1);
+			string zone4EqText = zone4Eqs.ToString().Substring(0, zone4Eqs.ToString().Length - 1);
+			WriteFileAtlas.saveDimeIni<string>("MaskingZone1Eq", "Data", ref zone1EqText, fileName);
+			WriteFileAtlas.saveDimeIni<string>("MaskingZone2Eq", "Data", ref zone2EqText, fileName);
+			WriteFileAtlas.saveDimeIni<string>("MaskingZone3Eq", "Data", ref zone3EqText, fileName);
+			WriteFileAtlas.saveDimeIni<string>("MaskingZone4Eq", "Data", ref zone4EqText, fileName);
 		}
 
 		private static void writeSensLimiter(string fileName)
 		{
-			StringBuilder stringBuilder = new StringBuilder();
-			StringBuilder stringBuilder2 = new StringBuilder();
+			StringBuilder limiters = new StringBuilder();
+			StringBuilder voxSences = new StringBuilder();
 			Limiter[] limiterVoxSence = AllData.getInstance().limiterVoxSence;
 			for (int i = 0; i < limiterVoxSence.Length; i++)
 			{
 				Limiter limiter = limiterVoxSence[i];
-				stringBuilder.Append(limiter.limiter + ",");
-				stringBuilder2.Append(limiter.voxSence + ",");
+				limiters.Append(limiter.limiter + ",");
+				voxSences.Append(limiter.voxSence + ",");
 			}
-			// text comes from the vox builder and text2 from the limiter builder, which are
-			// swapped back into the right keys below.
-			string text = stringBuilder2.ToString().Substring(0, stringBuilder2.ToString().Length - 1);
-			string text2 = stringBuilder.ToString().Substring(0, stringBuilder.ToString().Length - 1);
-			WriteFileAtlas.saveDimeIni<string>("Limiter", "Data", ref text2, fileName);
-			WriteFileAtlas.saveDimeIni<string>("VoxSence", "Data", ref text, fileName);
+			string voxSenceText = voxSences.ToString().Substring(0, voxSences.ToString().Length - 1);
+			string limiterText = limiters.ToString().Substring(0, limiters.ToString().Length - 1);
+			WriteFileAtlas.saveDimeIni<string>("Limiter", "Data", ref limiterText, fileName);
+			WriteFileAtlas.saveDimeIni<string>("VoxSence", "Data", ref voxSenceText, fileName);
 		}
 
 		/// <summary>
@@ -183,23 +181,23 @@ namespace GarlaTia.cls
 		/// </summary>
 		private static void WriteControl(string fileName)
 		{
-			string text = AllData.getInstance().lineMicOnoff.ToString();
-			string text2 = AllData.getInstance().auxMuteReceiveOnOff.ToString();
-			string text3 = AllData.getInstance().phantomOnOff.ToString();
-			WriteFileAtlas.saveDimeIni<string>("LineMicOnoff", "Data", ref text, fileName);
-			WriteFileAtlas.saveDimeIni<string>("AuxMuteReceiveOnOff", "Data", ref text2, fileName);
-			WriteFileAtlas.saveDimeIni<string>("PhantomOnOff", "Data", ref text3, fileName);
+			string lineMicText = AllData.getInstance().lineMicOnoff.ToString();
+			string auxMuteReceiveText = AllData.getInstance().auxMuteReceiveOnOff.ToString();
+			string phantomText = AllData.getInstance().phantomOnOff.ToString();
+			WriteFileAtlas.saveDimeIni<string>("LineMicOnoff", "Data", ref lineMicText, fileName);
+			WriteFileAtlas.saveDimeIni<string>("AuxMuteReceiveOnOff", "Data", ref auxMuteReceiveText, fileName);
+			WriteFileAtlas.saveDimeIni<string>("PhantomOnOff", "Data", ref phantomText, fileName);
 		}
 
 		private static void writeByPassNoise(string fileName)
 		{
-			StringBuilder stringBuilder = new StringBuilder();
+			StringBuilder noises = new StringBuilder();
 			for (int i = 0; i < AllData.getInstance().Noise.Length; i++)
 			{
-				stringBuilder.Append(AllData.getInstance().Noise[i].noise + ",");
+				noises.Append(AllData.getInstance().Noise[i].noise + ",");
 			}
-			string text = stringBuilder.ToString().Substring(0, stringBuilder.ToString().Length - 1);
-			WriteFileAtlas.saveDimeIni<string>("MaskingNoise", "Data", ref text, fileName);
+			string noiseText = noises.ToString().Substring(0, noises.ToString().Length - 1);
+			WriteFileAtlas.saveDimeIni<string>("MaskingNoise", "Data", ref noiseText, fileName);
 		}
 
 		/// <summary>
@@ -207,17 +205,17 @@ namespace GarlaTia.cls
 		/// </summary>
 		private static void writeScr(string fileName)
 		{
-			StringBuilder stringBuilder = new StringBuilder();
-			StringBuilder stringBuilder2 = new StringBuilder();
+			StringBuilder days = new StringBuilder();
+			StringBuilder switches = new StringBuilder();
 			for (int i = 0; i < AllData.getInstance().scrs.Length; i++)
 			{
-				stringBuilder.Append(AllData.getInstance().scrs[i].scrDay + ",");
-				stringBuilder2.Append(AllData.getInstance().scrs[i].scrOnOff + ",");
+				days.Append(AllData.getInstance().scrs[i].scrDay + ",");
+				switches.Append(AllData.getInstance().scrs[i].scrOnOff + ",");
 			}
-			string text = stringBuilder.ToString().Substring(0, stringBuilder.ToString().Length - 1);
-			string text2 = stringBuilder2.ToString().Substring(0, stringBuilder2.ToString().Length - 1);
-			WriteFileAtlas.saveDimeIni<string>("ScrDay", "Data", ref text, fileName);
-			WriteFileAtlas.saveDimeIni<string>("ScrSwitch", "Data", ref text2, fileName);
+			string dayText = days.ToString().Substring(0, days.ToString().Length - 1);
+			string switchText = switches.ToString().Substring(0, switches.ToString().Length - 1);
+			WriteFileAtlas.saveDimeIni<string>("ScrDay", "Data", ref dayText, fileName);
+			WriteFileAtlas.saveDimeIni<string>("ScrSwitch", "Data", ref switchText, fileName);
 		}
 
 		/// <summary>
