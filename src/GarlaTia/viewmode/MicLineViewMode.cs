@@ -327,8 +327,6 @@ namespace GarlaTia.viewmode
             }
         }
 
-       
-        ushort m_feedback = 0;
         /// <summary>
         /// The stored feedback value and the slider position use two linear scales that meet at
         /// stored 121 and slider 145. Below that point, slider = (stored - 36) * 145 / 85, so
@@ -350,13 +348,12 @@ namespace GarlaTia.viewmode
                     // Integer division truncates, so a read followed by a write can shift the
                     // stored value by one step. For example, stored 37 reads as 1, and writing 1
                     // back gives 1*85/145 + 36 = 36.
-                    m_feedback= Convert.ToUInt16(((AllData.getInstance().feedback - 36) * 145)/85);
+                    return Convert.ToUInt16(((AllData.getInstance().feedback - 36) * 145)/85);
                 }
                 else
                 {
-                    m_feedback = Convert.ToUInt16(AllData.getInstance().feedback + 24);
+                    return Convert.ToUInt16(AllData.getInstance().feedback + 24);
                 }
-                return m_feedback;
             }
             set
             {
@@ -625,13 +622,12 @@ namespace GarlaTia.viewmode
         /// </summary>
         private void addFun(object sender)
         {
-            System.Windows.Controls.Primitives.RepeatButton btntemp = sender as System.Windows.Controls.Primitives.RepeatButton;
-            if (btntemp.Tag==null)
+            System.Windows.Controls.Primitives.RepeatButton button = sender as System.Windows.Controls.Primitives.RepeatButton;
+            if (button.Tag == null)
             {
                 return;
             }
-            string strTemp=btntemp.Tag.ToString();
-            switch (strTemp)
+            switch (button.Tag.ToString())
             {
                 case "addMicLine1":
                     // Increments stop at 366, the same value the reset uses for the low-pass top.
@@ -688,13 +684,12 @@ namespace GarlaTia.viewmode
         /// </summary>
         private void subFun(object sender)
         {
-            System.Windows.Controls.Primitives.RepeatButton btntemp = sender as System.Windows.Controls.Primitives.RepeatButton;
-            if (btntemp.Tag == null)
+            System.Windows.Controls.Primitives.RepeatButton button = sender as System.Windows.Controls.Primitives.RepeatButton;
+            if (button.Tag == null)
             {
                 return;
             }
-            string strTemp = btntemp.Tag.ToString();
-            switch (strTemp)
+            switch (button.Tag.ToString())
             {
                 case "subMicLine1":
                     if (micLineFq1 > 0)
@@ -748,8 +743,7 @@ namespace GarlaTia.viewmode
         /// </summary>
         private void byPassReset(object sender)
         {
-            string strTemp = (sender as CustomButton).Tag.ToString();
-            switch (strTemp)
+            switch ((sender as CustomButton).Tag.ToString())
             {
                 case "ResetEq":
                     {                                              
@@ -791,16 +785,16 @@ namespace GarlaTia.viewmode
         /// </summary>
         public void onLoaded(object sender)
         {
-            CustomSlider temp = (sender as System.Windows.RoutedEventArgs).Source as CustomSlider;
-            List<System.Windows.Shapes.Line> items = FindControl.findChildred<System.Windows.Shapes.Line>(temp);
+            CustomSlider slider = (sender as System.Windows.RoutedEventArgs).Source as CustomSlider;
+            List<System.Windows.Shapes.Line> items = FindControl.findChildred<System.Windows.Shapes.Line>(slider);
             if (items!=null&&items.Count>0)
             {
-                switch (((int)(temp.Maximum)))
+                switch ((int)slider.Maximum)
                 {
                     case 48:
                         // For a 48-step slider the marker is shown at the midpoint, 24. For 60 and
                         // 80 it is shown only at the maximum value.
-                        if (temp.Maximum * 0.5 == temp.Value)
+                        if (slider.Maximum * 0.5 == slider.Value)
                         {
                             items[0].Visibility = System.Windows.Visibility.Visible;
                         }
@@ -810,7 +804,7 @@ namespace GarlaTia.viewmode
                         }
                         break;
                     case 60:
-                        if (temp.Value == 60)
+                        if (slider.Value == 60)
                         {
                             items[0].Visibility = System.Windows.Visibility.Visible;
                         }
@@ -820,7 +814,7 @@ namespace GarlaTia.viewmode
                         }
                         break;
                     case 80:
-                        if (temp.Value == 80)
+                        if (slider.Value == 80)
                         {
                             items[0].Visibility = System.Windows.Visibility.Visible;
                         }
@@ -841,19 +835,18 @@ namespace GarlaTia.viewmode
         /// </summary>
         private void SliderChangeValue(object sender)
         {
-            CustomSlider temp = (CustomSlider)sender;
-            List<System.Windows.Shapes.Line> items = FindControl.findChildred<System.Windows.Shapes.Line>(temp);
+            CustomSlider slider = (CustomSlider)sender;
+            List<System.Windows.Shapes.Line> items = FindControl.findChildred<System.Windows.Shapes.Line>(slider);
             if (items != null && items.Count > 0)
             {
                 // The Maximum is checked first because Convert.ToByte would throw for values above
                 // 255.
-                if (temp.Maximum < 255)
+                if (slider.Maximum < 255)
                 {
-                    byte data = Convert.ToByte(temp.Maximum);
-                    switch (data)
+                    switch (Convert.ToByte(slider.Maximum))
                     {
                         case 48:
-                            if (temp.Value == 24)
+                            if (slider.Value == 24)
                             {
                                 items[0].Visibility = System.Windows.Visibility.Visible;
                             }
@@ -863,7 +856,7 @@ namespace GarlaTia.viewmode
                             }
                             break;
                         case 60:
-                            if (temp.Value == 60)
+                            if (slider.Value == 60)
                             {
                                 items[0].Visibility = System.Windows.Visibility.Visible;
                             }
@@ -873,7 +866,7 @@ namespace GarlaTia.viewmode
                             }
                             break;
                         case 80:
-                            if (temp.Value == 80)
+                            if (slider.Value == 80)
                             {
                                 items[0].Visibility = System.Windows.Visibility.Visible;
                             }
@@ -887,13 +880,6 @@ namespace GarlaTia.viewmode
                     }
                 }
             }
-
-            double maxValue = temp.Minimum;
-            if (maxValue < 0)
-            {
-                maxValue = Math.Abs(maxValue);
-            }
-            double somle = temp.Value;
         }
 
         /// <summary>
@@ -902,26 +888,26 @@ namespace GarlaTia.viewmode
         /// </summary>
         private void onTextBoxEnter(object para)
         {
-            System.Windows.Controls.TextBox temp = para as System.Windows.Controls.TextBox;
+            System.Windows.Controls.TextBox box = para as System.Windows.Controls.TextBox;
             ushort value = 50;
-            if (temp.Text.Equals(""))
+            if (box.Text.Equals(""))
             {
                 return;
             }
             try
             {
-                string str = temp.Text;
+                string str = box.Text;
                 // IndexOf > 0 requires at least one character before the suffix, so a bare "k" is
                 // parsed as a plain number and falls into the catch block.
                 if ((str.IndexOf("K") > 0 || str.IndexOf("k") > 0))
                 {
                     if (str.IndexOf("K") > 0)
                     {
-                        str = temp.Text.Substring(0, temp.Text.IndexOf("K"));
+                        str = box.Text.Substring(0, box.Text.IndexOf("K"));
                     }
                     else
                     {
-                        str = temp.Text.Substring(0, temp.Text.IndexOf("k"));
+                        str = box.Text.Substring(0, box.Text.IndexOf("k"));
                     }
                     // Values of 65.536k or more overflow the ushort. The cast is unchecked by
                     // default, so such input wraps around instead of throwing.
@@ -934,13 +920,13 @@ namespace GarlaTia.viewmode
             }
             catch
             {
-                temp.Text = "100";
-                temp.SelectAll();
+                box.Text = "100";
+                box.SelectAll();
                 return;
             }
             // The Hz value is converted to a frequency-table index. The boolean argument is true
             // for the EQ bands and the high-pass filter, and false only for the low-pass filter.
-            switch (temp.Name)
+            switch (box.Name)
             {
                 case "micLine1":
                     micLineFq1 = fqToFQIndex(value, true);
