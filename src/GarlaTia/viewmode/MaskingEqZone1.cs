@@ -358,17 +358,17 @@ namespace GarlaTia.viewmode
         private void onLoaded(object sender)
         {
             // The sender must be RoutedEventArgs whose Source is a CustomSlider.
-            CustomSlider cs_Masking = (sender as RoutedEventArgs).Source as CustomSlider;
-            var lines = FindControl.findChildred<Line>(cs_Masking);
+            CustomSlider slider = (sender as RoutedEventArgs).Source as CustomSlider;
+            var lines = FindControl.findChildred<Line>(slider);
             // Sliders with no Line in their template are skipped.
             if (lines != null && lines.Count > 0)
             {
-                int count = (int)cs_Masking.Maximum;
+                int maximum = (int)slider.Maximum;
                 // Only sliders with a 0 to 40 range have the zero marker, which shows at 30. Other
                 // ranges leave the line as it is.
-                if (count == 40)
+                if (maximum == 40)
                 {
-                    if (cs_Masking.Value == 30)
+                    if (slider.Value == 30)
                         lines[0].Visibility = Visibility.Visible;
                     else
                         lines[0].Visibility = Visibility.Hidden;
@@ -422,12 +422,6 @@ namespace GarlaTia.viewmode
                     }
                 }
             }
-            double d = customSlider.Minimum;
-            if (d < 0)
-            {
-                d = Math.Abs(d);
-            }
-            double value = customSlider.Value;
         }
 
 

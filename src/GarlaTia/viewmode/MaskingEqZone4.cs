@@ -178,8 +178,8 @@ namespace GarlaTia.viewmode
         /// </summary>
         private void resetEq(object sender)
         {
-            string ss = (((CustomButton)sender).Tag).ToString();
-            if (ss == "ResetEq")
+            string tag = ((CustomButton)sender).Tag.ToString();
+            if (tag == "ResetEq")
             {
                 // Declining the confirmation leaves every band unchanged.
                 if (MessageBoxEx.Question("ResetEq to 0 dB\n are you sure reset?") == false)
@@ -213,7 +213,7 @@ namespace GarlaTia.viewmode
                     maskingEq20 = 30;
                 }
             }
-            else if (ss == "SCRZone4")
+            else if (tag == "SCRZone4")
             {
                 // The ramp window is given one less than the zone number: zone 4 passes 3.
                 GarlaTia.windows.SystemCommissioningRamp ramp = new GarlaTia.windows.SystemCommissioningRamp(3);
@@ -231,7 +231,7 @@ namespace GarlaTia.viewmode
         /// </summary>
         private void onLoaded(Object sender)
         {
-            CustomSlider slider = (((sender as RoutedEventArgs).Source)) as CustomSlider;
+            CustomSlider slider = (sender as RoutedEventArgs).Source as CustomSlider;
             List<Line> lines = FindControl.findChildred<Line>(slider);
             if (lines != null && lines.Count > 0)
             {
