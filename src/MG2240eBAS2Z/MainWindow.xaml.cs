@@ -8,7 +8,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Microsoft.Win32;
 using System.Windows.Controls;
-using System.Windows.Markup;
 using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
 
@@ -17,7 +16,7 @@ namespace MG2240eBAS2Z
 	/// <summary>
 	/// MainWindow.xaml 的交互逻辑
 	/// </summary>
-	public partial class MainWindow : Window, IComponentConnector
+	public partial class MainWindow : Window
 	{
 		/// <summary>
 		/// Builds the view model with a reference to this window and makes it the data context
@@ -25,11 +24,10 @@ namespace MG2240eBAS2Z
 		/// </summary>
 		public MainWindow()
 		{
-			this.InitializeComponent();
-			MainViewMode dataContext = new MainViewMode(this);
-			base.DataContext = dataContext;
+			InitializeComponent();
+			DataContext = new MainViewMode(this);
 			FullScreenManage.RepairWpfWindowFullScreenBehavior(this);
-			GarlaTia.mode.ReleaseDate.setReleaseDate("12/21/2018");
+			ReleaseDate.setReleaseDate("12/21/2018");
 		}
 
 		/// <summary>
@@ -38,11 +36,10 @@ namespace MG2240eBAS2Z
 		/// </summary>
 		private void moveForm(object sender, MouseButtonEventArgs e)
 		{
-			MouseButtonState left = e.LeftButton;
 			// DragMove throws unless the left button is down, so other buttons are ignored.
-			if (left == MouseButtonState.Pressed)
+			if (e.LeftButton == MouseButtonState.Pressed)
 			{
-				base.DragMove();
+				DragMove();
 			}
 		}
 	}

@@ -39,16 +39,13 @@ namespace GarlaTia.windows
 
                         TextBox tb = sender as TextBox; if (tb == null) { return; }
 
-                        string str = tb.Text;
-                        int ret = Convert.ToInt16(str);
-
-                        UIElement tabItemToSelect = e.OriginalSource as UIElement; //The cursor Element
+                        UIElement focused = e.OriginalSource as UIElement; //The cursor Element
 
                         // Marking the key handled stops Return from reaching other handlers after
                         // focus has moved on.
                         e.Handled = true;
 
-                        tabItemToSelect.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next)); //Move the focues to the next Element
+                        focused.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next)); //Move the focues to the next Element
                         break;
                     }
             }
