@@ -1,7 +1,6 @@
 using GeneralUI.cls;
 using GeneralUI.windows;
 using GarlaTia.mode;
-using System.Windows;
 
 namespace GarlaTia.viewmode
 {
@@ -54,7 +53,7 @@ namespace GarlaTia.viewmode
         {
             // The reset runs only after the user confirms the question box; a declined prompt
             // leaves the EQ unchanged.
-            if (MessageBoxEx.Question("ResetEq to 0 dB\n are you sure reset?", (Window)null))
+            if (MessageBoxEx.Question("ResetEq to 0 dB\n are you sure reset?", null))
             {
                 ByPassResetViewMode.m_ByPassReset(sender);
             }

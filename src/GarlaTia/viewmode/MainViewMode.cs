@@ -175,7 +175,7 @@ namespace GarlaTia.viewmode
             }
             mWin.pageContent.Source = new Uri(rb.Tag.ToString(), UriKind.Relative);
            
-            Console.WriteLine(((RadioButton)sender).Tag);
+            Console.WriteLine(rb.Tag);
         }
         /// <summary>
         /// 最大  最小化 等事件按钮
@@ -184,7 +184,7 @@ namespace GarlaTia.viewmode
         private void maxMainClose(object sender)
         {
             // The Tag must be one of Help, Min, Max or Close. Any other value does nothing.
-            switch ((sender as System.Windows.Controls.Button).Tag.ToString())
+            switch ((sender as Button).Tag.ToString())
             {
                 case "Help":
                      // Opens help.pdf from the executable folder through the shell's file
@@ -218,7 +218,7 @@ namespace GarlaTia.viewmode
                 default:
                     break;
             }
-            Console.WriteLine(((System.Windows.Controls.Button)sender).Tag);
+            Console.WriteLine(((Button)sender).Tag);
         }
 
         private void settingMenu(object sender)

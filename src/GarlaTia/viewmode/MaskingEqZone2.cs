@@ -1,4 +1,5 @@
 using GarlaTia.mode;
+using GarlaTia.windows;
 using GeneralUI;
 using GeneralUI.cls;
 using GeneralUI.windows;
@@ -217,7 +218,7 @@ namespace GarlaTia.viewmode
             {
                 // The ramp window is given one less than the zone number: zone 2 passes 1, and the
                 // zone 3 screen passes 2.
-                GarlaTia.windows.SystemCommissioningRamp ramp = new GarlaTia.windows.SystemCommissioningRamp(1);
+                SystemCommissioningRamp ramp = new SystemCommissioningRamp(1);
                 // Giving the window an owner keeps it tied to the current top window. Show does
                 // not block, so the user can keep working on this screen.
                 ramp.Owner = ControlHelper.GetTopWindow();

@@ -1,4 +1,5 @@
 using GarlaTia.mode;
+using GarlaTia.windows;
 using GeneralUI;
 using GeneralUI.cls;
 using GeneralUI.windows;
@@ -217,7 +218,7 @@ namespace GarlaTia.viewmode
             {
                 // The ramp window is given one less than the zone number: zone 3 passes 2, and the
                 // zone 2 screen passes 1.
-                GarlaTia.windows.SystemCommissioningRamp ramp = new GarlaTia.windows.SystemCommissioningRamp(2);
+                SystemCommissioningRamp ramp = new SystemCommissioningRamp(2);
                 // Giving the window an owner keeps it tied to the current top window. Show does
                 // not block, so the user can keep working on this screen.
                 ramp.Owner = ControlHelper.GetTopWindow();

@@ -1,4 +1,5 @@
 using GarlaTia.mode;
+using GarlaTia.windows;
 using GeneralUI;
 using GeneralUI.cls;
 using GeneralUI.windows;
@@ -216,7 +217,7 @@ namespace GarlaTia.viewmode
             else if (tag == "SCRZone4")
             {
                 // The ramp window is given one less than the zone number: zone 4 passes 3.
-                GarlaTia.windows.SystemCommissioningRamp ramp = new GarlaTia.windows.SystemCommissioningRamp(3);
+                SystemCommissioningRamp ramp = new SystemCommissioningRamp(3);
                 // Giving the window an owner keeps it tied to the current top window. Show does
                 // not block, so the user can keep working on this screen.
                 ramp.Owner = ControlHelper.GetTopWindow();

@@ -14,7 +14,7 @@ namespace GarlaTia.viewmode
         {
             get
             {
-                return AllData. getInstance().fileName;
+                return AllData.getInstance().fileName;
             }
         }
 
